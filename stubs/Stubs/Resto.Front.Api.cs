@@ -30,10 +30,3 @@ namespace Resto.Front.Api.Attributes
         }
     }
 }
-
-namespace Resto.Front.Api.Data.Orders
-{
-    public interface IOrder
-    {
-    }
-}

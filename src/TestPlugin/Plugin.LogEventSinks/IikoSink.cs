@@ -1,5 +1,4 @@
 using Resto.Front.Api;
-using Resto.Front.Api.Data.Orders;
 using Serilog.Core;
 using Serilog.Events;
 using System;

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Plugin.Extensions;
-using Plugin.LogEventSinks;
 using Resto.Front.Api;
 using Resto.Front.Api.Attributes;
 using Serilog;
-using Serilog.Formatting.Json;
 using Sentry.Serilog;
 
 namespace Plugin
