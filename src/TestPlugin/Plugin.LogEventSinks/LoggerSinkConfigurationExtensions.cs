@@ -9,8 +9,7 @@ namespace Plugin.Extensions
         public static LoggerConfiguration IikoSink(
             this LoggerSinkConfiguration loggerConfiguration, IFormatProvider formatProvider = null)
         {
-            var sink = new LogEventSinks.IikoSink(formatProvider);
-            return loggerConfiguration.Sink(sink);
+            return loggerConfiguration.Sink(new LogEventSinks.IikoSink(formatProvider));
         }
     }
 }
